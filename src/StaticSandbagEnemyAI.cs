@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class StaticSandbagEnemyAI : MonoBehaviour
+public class StaticSandbagEnemyAI : StaticEnemyAI
 {
 	public AnimationClip walkAnim;
 
@@ -157,6 +157,7 @@ public class StaticSandbagEnemyAI : MonoBehaviour
 							this.rigidbody.transform.localPosition = localPosition;
 							this.localSpeed = this.tempspeed;
 							StaticSandbagEnemyAI.isZombieHitPlayer = false;
+							StaticEnemyAI.isfire = false;
 							// Turns toward the player at a rate of 9 per second scaled by frame
 							// time, then drops pitch and roll so it only yaws.
 							this.model.rotation = Quaternion.Slerp(this.model.rotation, Quaternion.LookRotation(this.player.position - this.model.position), Time.deltaTime * 9f);
@@ -223,6 +224,7 @@ public class StaticSandbagEnemyAI : MonoBehaviour
 						PlayerProperties.playerHealth = PlayerProperties.playerHealth - 0.4f;
 					}
 					StaticSandbagEnemyAI.isZombieHitPlayer = true;
+					StaticEnemyAI.isfire = true;
 					Vector3 vector3 = raycastHit.point - this.transform.position;
 					Vector3 vector5 = Vector3.Reflect(vector3, raycastHit.normal);
                     Debug.DrawLine(this.transform.position, raycastHit.point, Color.red);
