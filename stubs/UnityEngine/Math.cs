@@ -184,14 +184,14 @@ namespace UnityEngine
         {
             hitInfo = default;
             var nearest = float.MaxValue;
-            foreach (var collider in Engine.live.Where(o => o.layer != 2 && o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+            foreach (var collider in Engine.live.Where(o => o.layer != 2 && o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled))
             {
                 var centre = collider.transform.position;
                 var offset = ray.origin - centre;
                 var b = Vector3.Dot(offset, ray.direction);
                 var c = Vector3.Dot(offset, offset) - collider.radius * collider.radius;
                 var discriminant = b * b - c;
-                if (!collider.enabled || c <= 0 || discriminant < 0)
+                if (c <= 0 || discriminant < 0)
                     continue;
                 var distance = -b - (float)Math.Sqrt(discriminant);
                 if (distance < 0 || distance >= nearest)
