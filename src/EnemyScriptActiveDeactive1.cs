@@ -15,7 +15,7 @@ public class EnemyScriptActiveDeactive1 : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         // Strict less-than, so at exactly attackDistance patrol continues; nothing here re-enables
         // patrol, so the switch is one-way.
-        if (UnityEngine.Vector3.Distance(enemy.position, player.position) < attackDistance || animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_back")) {
+        if (UnityEngine.Vector3.Distance(enemy.position, player.position) < attackDistance || animation.IsPlaying("Daying_on_belt") || animation.IsPlaying("Daying_on_back") || animation.IsPlaying("MG_Die_on_back") || animation.IsPlaying("MG_Die_on_belt")) {
             patrolScript.enabled = false;
             AIscript.enabled = true;
         }

@@ -218,6 +218,7 @@ public class PlayerFire : MonoBehaviour
       	counterRL=8;
       	mapActive =1;
       	correctWallHit=false;
+      	bestScore = PlayerPrefs.GetInt("bestScore");
       	
 			
 		Invoke("ForBirdsAudio",1);

@@ -134,19 +134,19 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 				}
 				else
 				{
-					if (!this.model.animation.IsPlaying("Daying_on_belt") || !this.model.animation.IsPlaying("Daying_on_back") || !this.model.animation.IsPlaying("MG_Die_on_back") || !this.model.animation.IsPlaying("MG_Die_on_back"))
+					if (!this.model.animation.IsPlaying("Daying_on_belt") || !this.model.animation.IsPlaying("Daying_on_back") || !this.model.animation.IsPlaying("MG_Die_on_back") || !this.model.animation.IsPlaying("MG_Die_on_belt"))
 					{
 						this.rigidbody.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
 					}
 					// Dying clips freeze the body completely; otherwise only X and Z rotation are
 					// locked so it can turn and move.
-					if (this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("MG_Die_on_back"))
+					if (this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("MG_Die_on_belt"))
 					{
 						this.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 					}
 					if (!(Vector3.Distance(this._me.position, this.player.position) <= this.attackDist))
 					{
-						if (!this.model.animation.IsPlaying("Daying_on_belt") && !this.model.animation.IsPlaying("Daying_on_back") && !this.model.animation.IsPlaying("MG_Die_on_back") && !this.model.animation.IsPlaying("MG_Die_on_back"))
+						if (!this.model.animation.IsPlaying("Daying_on_belt") && !this.model.animation.IsPlaying("Daying_on_back") && !this.model.animation.IsPlaying("MG_Die_on_back") && !this.model.animation.IsPlaying("MG_Die_on_belt"))
 						{
 							this.model.animation.Stop(this.attackAnim.name);
 							// Pins local height to zero each frame while chasing so the body stays
@@ -181,7 +181,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 						// Zero speed makes the movement inside Attack a no-op, so the enemy holds
 						// position while attacking.
 						this.localSpeed = 0f;
-						if (this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("MG_Die_on_back"))
+						if (this.model.animation.IsPlaying("Daying_on_belt") || this.model.animation.IsPlaying("Daying_on_back") || this.model.animation.IsPlaying("MG_Die_on_back") || this.model.animation.IsPlaying("MG_Die_on_belt"))
 						{
 							this.model.animation.Stop(this.attackAnim.name);
 						}

@@ -61,6 +61,19 @@ public class BattleTests
     }
 
     [Fact]
+    public void GameOverBelowTheSavedBestLeavesTheBest()
+    {
+        Play.Start(2);
+        PlayerPrefs.SetInt("bestScore", 50);
+        Scenes.Click(150, 270);
+        Scenes.Key(KeyCode.F, 70);
+        Scenes.Wait(45);
+        Assert.True(Play.Drawn("gameOver"));
+        Assert.Equal(50, PlayerPrefs.GetInt("bestScore"));
+        Assert.Equal("Best   : 50", Play.Label("Best"));
+    }
+
+    [Fact]
     public void EnemyInReachClosesInAndItsAttackLowersHealth()
     {
         Play.Start(2);
@@ -162,6 +175,19 @@ public class BattleTests
         var enemy = GameObject.Find("StaticEnemyRifle");
         var position = enemy.transform.position;
         Scenes.Wait(1);
+        Assert.Equal(position, enemy.transform.position);
+        Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.rigidbody.constraints);
+    }
+
+    [Fact]
+    public void GunEnemyDyingOnItsBeltBeyondAttackReachStaysFrozen()
+    {
+        Play.Start(4);
+        Scenes.Wait(0.1f);
+        var enemy = GameObject.Find("StaticEnemyGun");
+        enemy.animation.Play("MG_Die_on_belt");
+        var position = enemy.transform.position;
+        Scenes.Wait(0.5f);
         Assert.Equal(position, enemy.transform.position);
         Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.rigidbody.constraints);
     }
