@@ -172,11 +172,7 @@ public class BattleTests
         Play.Start(4);
         Scenes.Wait(0.1f);
         GameObject.Find("Player").transform.position = new Vector3(0, 0, -40);
-        var enemy = GameObject.Find("StaticEnemyRifle");
-        var position = enemy.transform.position;
-        Scenes.Wait(1);
-        Assert.Equal(position, enemy.transform.position);
-        Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.rigidbody.constraints);
+        StaysFrozen(GameObject.Find("StaticEnemyRifle"), 1);
     }
 
     [Fact]
@@ -186,8 +182,13 @@ public class BattleTests
         Scenes.Wait(0.1f);
         var enemy = GameObject.Find("StaticEnemyGun");
         enemy.animation.Play("MG_Die_on_belt");
+        StaysFrozen(enemy, 0.5f);
+    }
+
+    static void StaysFrozen(GameObject enemy, float seconds)
+    {
         var position = enemy.transform.position;
-        Scenes.Wait(0.5f);
+        Scenes.Wait(seconds);
         Assert.Equal(position, enemy.transform.position);
         Assert.Equal(RigidbodyConstraints.FreezeAll, enemy.rigidbody.constraints);
     }
