@@ -34,7 +34,7 @@ while (!Engine.Quitted && (line = Console.ReadLine()) != null)
                 foreach (var (kind, rect, what) in Engine.Gui)
                     Console.WriteLine($"gui {kind} {rect} {what}");
                 foreach (var gameObject in Engine.Live.Where(o => o.activeInHierarchy))
-                    Console.WriteLine($"object {gameObject.name} {gameObject.transform.position}");
+                    Console.WriteLine($"object {gameObject.name} {gameObject.transform.position} {gameObject.transform.eulerAngles}");
                 foreach (var pref in Engine.Prefs)
                     Console.WriteLine($"pref {pref.Key}={pref.Value}");
                 Console.WriteLine("volume " + AudioListener.volume);

@@ -41,13 +41,19 @@ public static class Scenes
         showcase.RifleEnemy = Make("RifleEnemy", weaponCam);
     }
 
-    /// <summary>The player at the origin facing the enemiesCamp, two enemies straight ahead.</summary>
+    /// <summary>
+    /// The player at the origin facing the enemiesCamp, two enemies straight ahead: a body that
+    /// the enemies find and hit, and at its centre the camera that shoots.
+    /// </summary>
     static void Battle(int scene)
     {
-        var player = Sounding("Player", typeof(Camera), typeof(CharacterController));
-        player.tag = "MainCamera";
+        var body = Make("Player", null, typeof(CharacterController), typeof(FirstPersonControl));
+        body.tag = "Player";
         // Large enough for the enemies' attack ray, cast half a unit above their pivot.
-        player.GetComponent<CharacterController>().radius = 1;
+        body.GetComponent<CharacterController>().radius = 1;
+        var player = Sounding("Main Camera", typeof(Camera));
+        player.transform.parent = body.transform;
+        player.tag = "MainCamera";
         var properties = player.AddComponent<PlayerProperties>();
         properties.GunMachine = Make("GunMachine", player, typeof(Animation));
         properties.GunTT = Make("GunTT", player, typeof(Animation));
@@ -56,8 +62,8 @@ public static class Scenes
         properties.RL.SetActive(false);
         var fire = Add<PlayerFire>(player);
         fire.SPlayerProperties = properties;
-        fire.character = player.GetComponent<CharacterController>();
-        fire.fpcScript = player.AddComponent<FirstPersonControl>();
+        fire.character = body.GetComponent<CharacterController>();
+        fire.fpcScript = body.GetComponent<FirstPersonControl>();
         fire.radarScript = player.AddComponent<RadarSystem>();
         fire.Flash = Make("Flash", properties.GunMachine, typeof(Renderer), typeof(Light));
         fire.rocket = Make("rocket", properties.RL, typeof(Rigidbody));
@@ -72,15 +78,15 @@ public static class Scenes
 
         var camp = Make("enemiesCamp", null);
         var flame = Prefab("flame");
-        Enemy(camp, "StaticEnemyRifle", 10, player, flame);
-        Enemy(camp, "StaticEnemyGun", 14, player, flame);
+        Enemy(camp, "StaticEnemyRifle", 10, body.transform, properties, flame);
+        Enemy(camp, "StaticEnemyGun", 14, body.transform, properties, flame);
         if (scene == 2)
             Add<goto4rthLevel>(Sounding("goto4rthLevel")).enemiesCamp = camp;
         if (scene == 3)
             Add<goTo3rdLevel>(Sounding("goTo3rdLevel")).enemiesCamp = camp;
     }
 
-    static void Enemy(GameObject camp, string tag, float z, GameObject player, GameObject flame)
+    static void Enemy(GameObject camp, string tag, float z, Transform player, PlayerProperties properties, GameObject flame)
     {
         var enemy = Sounding(tag, typeof(CapsuleCollider), typeof(Animation), typeof(Rigidbody));
         enemy.tag = tag;
@@ -95,10 +101,10 @@ public static class Scenes
         var ai = Add<StaticSandbagEnemyAI>(enemy);
         activation.patrolScript = patrol;
         activation.AIscript = ai;
-        activation.player = ai.playerForDist = player.transform;
+        activation.player = ai.playerForDist = player;
         activation.enemy = ai.model = ai.enemyForDist = ai.flamePos = enemy.transform;
         ai.flame = flame;
-        ai.PlayerPropertiesVar = player.GetComponent<PlayerProperties>();
+        ai.PlayerPropertiesVar = properties;
     }
 
     static GameObject Make(string name, GameObject parent, params Type[] components)
@@ -156,13 +162,14 @@ public static class Scenes
     }
 
     /// <summary>The pointer goes down at (x, y) for one frame, then up for one.</summary>
-    public static void Click(float x, float y)
+    public static void Click(float x, float y) => Hold(x, y, 1);
+
+    /// <summary>The pointer goes down at (x, y) for the frames, then up for one.</summary>
+    public static void Hold(float x, float y, int frames)
     {
-        Frames(1, x, y, true);
+        Frames(frames, x, y, true);
         Frames(1, x, y, false);
     }
-
-    public static void Hold(float x, float y, int frames) => Frames(frames, x, y, true);
 
     public static void Key(KeyCode key, int frames = 1) => Frames(frames, Engine.Pointer.x, Engine.Pointer.y, false, key);
 

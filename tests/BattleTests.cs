@@ -84,6 +84,15 @@ public class BattleTests
     }
 
     [Fact]
+    public void EnemyAttackStillLowersHealthAfterTheMachineGunFires()
+    {
+        Play.Start(4);
+        Scenes.Key(KeyCode.F, 1);
+        Scenes.Wait(3);
+        Assert.True(PlayerProperties.playerHealth < 1000);
+    }
+
+    [Fact]
     public void AttackAiStaysOffUntilThePlayerIsWithinAttackDistance()
     {
         Play.Start(2);
