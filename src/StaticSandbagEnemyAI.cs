@@ -195,7 +195,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 
 	public virtual void Attack()
 	{
-		if (!this.model.animation.IsPlaying("Daying_on_belt") && !this.model.animation.IsPlaying("Daying_on_back") && !this.model.animation.IsPlaying("hit1"))
+		if (!this.model.animation.IsPlaying("Daying_on_belt") && !this.model.animation.IsPlaying("Daying_on_back") && !this.model.animation.IsPlaying("MG_Die_on_back") && !this.model.animation.IsPlaying("MG_Die_on_belt") && !this.model.animation.IsPlaying("hit1"))
 		{
 			this.model.animation.Play(this.attackAnim.name);
 			// Each attacking frame queues another Spark call, and every Spark then schedules
@@ -219,21 +219,21 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 				{
 					if (raycastHit.collider.tag == "Player" || raycastHit.collider.tag == "MainCamera")
 					{
-						// Applied every frame the ray hits, so the loss scales with frame rate:
-						// about 24 health per second at 60 frames per second.
-						PlayerProperties.playerHealth = PlayerProperties.playerHealth - 0.4f;
-					}
-					StaticSandbagEnemyAI.isZombieHitPlayer = true;
-					StaticEnemyAI.isfire = true;
-					Vector3 vector3 = raycastHit.point - this.transform.position;
-					Vector3 vector5 = Vector3.Reflect(vector3, raycastHit.normal);
-                    Debug.DrawLine(this.transform.position, raycastHit.point, Color.red);
-					Debug.DrawRay(raycastHit.point, vector5, Color.green);
-					// Limits the attack sound to at most one per second while hits continue.
-					if (!this.isZombieHit)
-					{
-						this.isZombieHit = true;
-						this.Invoke("ZombieHitPlayer", 1f);
+						// Scaled by frame time, so the loss is 24 health per second at any frame
+						// rate.
+						PlayerProperties.playerHealth = PlayerProperties.playerHealth - 24f * Time.deltaTime;
+						StaticSandbagEnemyAI.isZombieHitPlayer = true;
+						StaticEnemyAI.isfire = true;
+						Vector3 vector3 = raycastHit.point - this.transform.position;
+						Vector3 vector5 = Vector3.Reflect(vector3, raycastHit.normal);
+						Debug.DrawLine(this.transform.position, raycastHit.point, Color.red);
+						Debug.DrawRay(raycastHit.point, vector5, Color.green);
+						// Limits the attack sound to at most one per second while hits continue.
+						if (!this.isZombieHit)
+						{
+							this.isZombieHit = true;
+							this.Invoke("ZombieHitPlayer", 1f);
+						}
 					}
 				}
 			}
