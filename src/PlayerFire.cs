@@ -137,8 +137,8 @@ public class PlayerFire : MonoBehaviour
     public AnimationClip hit2;
       
     // Textures and GUI  For All Gui Controlls
-    private float SW = Screen.width;
-    private float SH = Screen.height;
+    private float SW;
+    private float SH;
     
     
     public Texture gameOver;
@@ -213,6 +213,8 @@ public class PlayerFire : MonoBehaviour
     
     public virtual void Start()
       {
+      	SW = Screen.width;
+      	SH = Screen.height;
       	stage=1;
       	isSnipper= false;
       	counterRL=8;
@@ -466,8 +468,8 @@ public class PlayerFire : MonoBehaviour
        public virtual void DrawPauseDialog()
        {       
 	   
-	    // Pausing disables movement and radar. DrawGamePlayGUI turns them back on every frame it
-	    // runs, so they return when unpaused.
+	    // Pausing disables movement, radar and the on-screen controls. DrawGamePlayGUI turns them
+	    // back on every frame it runs, so they return when unpaused.
 	    fpcScript.enabled=false;
 		radarScript.enabled=false;
 	    JoystickBG.SetActive(false);
@@ -489,6 +491,7 @@ public class PlayerFire : MonoBehaviour
 				
 				
 
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				AudioListener.volume=1;
 				if(PlayerPrefs.GetString("SoundOn")=="True")  
 					audio.PlayOneShot(buttonClick, 2.0f);
@@ -505,6 +508,7 @@ public class PlayerFire : MonoBehaviour
 				
 				
 
+				if(PlayerPrefs.GetString("SoundOn")=="True")
 				AudioListener.volume=1;
 				if(PlayerPrefs.GetString("SoundOn")=="True")  
 						      	  	
@@ -569,6 +573,9 @@ public class PlayerFire : MonoBehaviour
        			
        			fpcScript.enabled=true;
 				radarScript.enabled=true;
+				JoystickBG.SetActive(true);
+				JoystickGameObj.SetActive(true);
+				touchPad.SetActive(true);
 					
 				
 				//Button to change weapon and to reload
@@ -658,10 +665,9 @@ public class PlayerFire : MonoBehaviour
 		       		}	
 			   		
 			   	// istexFire is cleared when fire is held, so the button draws 5 px larger and
-			   	// offset as a pressed state, then the flag resets.
+			   	// offset as a pressed state; the draw below resets the flag and keeps that state.
 			   	if(!istexFire)
 				    {
-					    istexFire=true;
 						GUI.DrawTexture(new Rect(SW - SH* 0.237f - 5, SH *0.7f - 5,SH*0.236f,SH*0.236f),texFire)  ;
                     }
 		      	
@@ -692,7 +698,7 @@ public class PlayerFire : MonoBehaviour
 							  	  	audio.PlayOneShot(buttonClick, 2.0f);
 		    				isPause = true;
 		    				// Audio is muted while paused. The pause-menu buttons set the volume
-		    				// back to 1.
+		    				// back to 1 when sound is on.
 		    				AudioListener.volume=0;
 		    				if(isAdsPause)
 		    					isAdsPause=false;
