@@ -27,21 +27,19 @@ public class Menu1 : MonoBehaviour
     public AudioClip buttonClick;
     public bool closeDialog;
     Rect rectTryMe;
-    /// <summary>
-    /// Screen size is read once here, so the layout keeps the size seen at construction and does
-    /// not follow later resolution changes.
-    /// </summary>
     public Menu1()
     {
-        SW = Screen.width;
-        SH = Screen.height;
         istexTryMe = true;
         closeDialog = true;
-        rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
     }
 
     public virtual void Start()
     {
+        // Screen size is read once here, so the layout keeps the size seen at start and does not
+        // follow later resolution changes.
+        SW = Screen.width;
+        SH = Screen.height;
+        rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         // Time scale persists across scene loads, so it is reset to normal speed on entering the
         // menu.
         Time.timeScale = 1;

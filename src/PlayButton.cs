@@ -38,19 +38,17 @@ public class PlayButton : MonoBehaviour
     public AudioClip buttonClick;
     Rect rectTryMe;
 
-    /// <summary>
-    /// Screen size is read once here, so the button layout keeps the size seen at construction.
-    /// </summary>
     public PlayButton()
     {
-        SW = Screen.width;
-        SH = Screen.height;
         istexTryMe = true;
-        rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
     }
 
     public virtual void Start()
     {
+        // Screen size is read once here, so the button layout keeps the size seen at start.
+        SW = Screen.width;
+        SH = Screen.height;
+        rectTryMe = new Rect(0, Screen.height - Screen.height * 0.256f, Screen.height * 0.256f, Screen.height * 0.256f);
         // Exactly one of the three cameras is active at a time, and every camera switch below sets
         // all three.
         mainCam.SetActive(true);
@@ -99,7 +97,7 @@ public class PlayButton : MonoBehaviour
         GUI.skin = mySkin;
 
         // The background uses the live Screen size, while the buttons use the SW and SH captured
-        // at construction.
+        // at start.
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), background);
         // There are three states: the quit dialog, the main buttons (neither isSetting nor isHelp
         // set) and the settings dialog.
@@ -115,13 +113,13 @@ public class PlayButton : MonoBehaviour
                 // the width.
                 if (GUI.Button(new Rect(SW * 0.71f, SH * 0.25f, SH * 0.30f, SH * 0.1f), string.Empty, mySkin.customStyles[0]))
                 {
-                    if (PlayerPrefs.GetString("SoundOn") == "True")
-                        StartCoroutine(Load());
+                    StartCoroutine(Load());
                     Application.LoadLevel(3);
 
                     AddsMyAll.addCallAll();
                     
-                    audio.PlayOneShot(buttonClick, 2);
+                    if (PlayerPrefs.GetString("SoundOn") == "True")
+                        audio.PlayOneShot(buttonClick, 2);
                 }
                
                 if (GUI.Button(new Rect(SW * 0.81f, SH * 0.35f, SH * 0.30f, SH * 0.1f), string.Empty, mySkin.customStyles[4]))

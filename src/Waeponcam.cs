@@ -40,14 +40,13 @@ public class Waeponcam : MonoBehaviour
 
 	public Waeponcam() : base()
 	{
-		// Screen size is read once at construction; later resolution changes do not move the
-		// buttons.
-		this.SW = Screen.width;
-		this.SH = Screen.height;
 	}
 
 	public virtual void Start()
 	{
+		// Screen size is read once at start; later resolution changes do not move the buttons.
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 		this.Rocket.SetActive(false);
 		this.Gun.SetActive(false);
 		this.Ak.SetActive(false);

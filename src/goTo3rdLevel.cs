@@ -22,13 +22,13 @@ public class goTo3rdLevel : MonoBehaviour
 
 	public goTo3rdLevel() : base()
 	{
-		this.SW = Screen.width;
-		this.SH = Screen.height;
 		this.addCheck = true;
 	}
 
 	public virtual void Start()
 	{
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 	}
 
 	public virtual void Update()

@@ -22,13 +22,13 @@ public class goto4rthLevel : MonoBehaviour
 
 	public goto4rthLevel() : base()
 	{
-		this.SW = Screen.width;
-		this.SH = Screen.height;
 		this.addCheck = true;
 	}
 
 	public virtual void Start()
 	{
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 	}
 
 	public virtual void Update()
