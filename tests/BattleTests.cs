@@ -46,6 +46,8 @@ public class BattleTests
         Assert.Equal((true, 0f), (PlayerFire.isPause, AudioListener.volume));
         Scenes.Click(900, 480);
         Assert.Equal((false, 1f), (PlayerFire.isPause, AudioListener.volume));
+        var fire = Play.Find<PlayerFire>();
+        Assert.True(fire.JoystickBG.activeSelf && fire.JoystickGameObj.activeSelf && fire.touchPad.activeSelf);
 
         // The pistol puts the player back in the enemies' reach after each shot.
         Scenes.Click(150, 270);
@@ -81,6 +83,33 @@ public class BattleTests
         Scenes.Wait(3);
         Assert.InRange(Vector3.Distance(enemy.position, Origin), 4.8f, 5);
         Assert.InRange(PlayerProperties.playerHealth, 900, 999);
+    }
+
+    [Fact]
+    public void AttackTakesTheSameHealthASecondAtTwiceTheFrameRate()
+    {
+        Play.Start(2);
+        Scenes.Wait(3);
+        var health = PlayerProperties.playerHealth;
+        Scenes.Wait(1);
+        var lossAtSixty = health - PlayerProperties.playerHealth;
+        // Frames of 1/120 s, as on a machine that runs 120 a second; 120 of them make a second.
+        Time.timeScale = 0.5f;
+        health = PlayerProperties.playerHealth;
+        Scenes.Wait(2);
+        Assert.Equal(lossAtSixty, health - PlayerProperties.playerHealth, 1);
+    }
+
+    [Fact]
+    public void EnemiesDyingInReachStopHurtingThePlayer()
+    {
+        Play.Start(4);
+        Scenes.Wait(3);
+        GameObject.Find("StaticEnemyRifle").animation.Play("Daying_on_belt");
+        GameObject.Find("StaticEnemyGun").animation.Play("MG_Die_on_back");
+        var health = PlayerProperties.playerHealth;
+        Scenes.Wait(1);
+        Assert.Equal(health, PlayerProperties.playerHealth);
     }
 
     [Fact]
