@@ -491,10 +491,11 @@ public class PlayerFire : MonoBehaviour
 				
 				
 
-				if(PlayerPrefs.GetString("SoundOn")=="True")
-				AudioListener.volume=1;
 				if(PlayerPrefs.GetString("SoundOn")=="True")  
+				{
+					AudioListener.volume=1;
 					audio.PlayOneShot(buttonClick, 2.0f);
+				}
 					
 				isPause=false;
 				isAdsPause=true;
@@ -508,11 +509,11 @@ public class PlayerFire : MonoBehaviour
 				
 				
 
-				if(PlayerPrefs.GetString("SoundOn")=="True")
-				AudioListener.volume=1;
 				if(PlayerPrefs.GetString("SoundOn")=="True")  
-						      	  	
-						      	  	StartCoroutine(Load());
+				{
+					AudioListener.volume=1;
+					StartCoroutine(Load());
+				}
 						      	  	
 				isPause=false;
 				Application.LoadLevel (Application.loadedLevel);
