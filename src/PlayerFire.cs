@@ -432,7 +432,7 @@ public class PlayerFire : MonoBehaviour
 	    }
 			
         GUI.DrawTexture(new Rect(SH * 0.21f, btnHealthY + btnHealthY*0.55f, tempHealth, btnHealthHeight - btnHealthHeight*1.6f), clockFG); 
-        GUI.DrawTexture(new Rect((float)btnHealthX, (float)btnHealthY, (float)btnHealthWidth, (float)btnHealthHeight), clockBG); 
+        GUI.DrawTexture(new Rect(btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG); 
         
         if(SniperEnemyAI.enemiesStop)
         {

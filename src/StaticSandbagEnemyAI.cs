@@ -93,11 +93,11 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 	{
 		// Looks up the scene object named "Player" once at start; if none exists, Find returns
 		// null and reading its transform throws.
-		this.player = ((GameObject)GameObject.Find("Player")).transform;
+		this.player = GameObject.Find("Player").transform;
 		// Keeps the configured speed so it can be restored after attacking sets localSpeed to
 		// zero.
 		this.tempspeed = this.localSpeed;
-		if (!(bool)(UnityEngine.Object) this._me)
+		if (!this._me)
 		{
 			this._me = this.transform;
 		}
@@ -128,7 +128,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 			{
 				// Beyond the activation distance, measured between the two marker transforms, the
 				// enemy stays frozen in place.
-				if (!(Vector3.Distance(this.playerForDist.position, this.enemyForDist.position) <= ((float)StaticSandbagEnemyAI.enemyActivationDistance)))
+				if (!(Vector3.Distance(this.playerForDist.position, this.enemyForDist.position) <= StaticSandbagEnemyAI.enemyActivationDistance))
 				{
 					this.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 				}

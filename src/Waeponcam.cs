@@ -65,7 +65,7 @@ public class Waeponcam : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float) Screen.width * 0.68f, (float) Screen.height * 0.05f, (float) Screen.width * 0.3f, (float) Screen.height * 0.9f), this.Enemywepanmain);
+		GUI.DrawTexture(new Rect(Screen.width * 0.68f, Screen.height * 0.05f, Screen.width * 0.3f, Screen.height * 0.9f), this.Enemywepanmain);
 		// Button width and height both use screen height, so buttons keep their shape on any
 		// aspect ratio.
 		if (GUI.Button(new Rect(this.SW * 0.1f, this.SH * 0.1f, this.SH * 0.3f, this.SH * 0.1f), string.Empty, this.mySkin.customStyles[3]))

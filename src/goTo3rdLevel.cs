@@ -39,7 +39,7 @@ public class goTo3rdLevel : MonoBehaviour
 	{
 		// The level counts as cleared once no CapsuleCollider remains under enemiesCamp, whether
 		// active or not; this is checked on every GUI event.
-		if (((Array) this.enemiesCamp.GetComponentsInChildren(typeof(CapsuleCollider))).Length == 0)
+		if (this.enemiesCamp.GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0)
 		{
 			// addCheck limits this ad call to once per screen instance.
 			if (this.addCheck)
