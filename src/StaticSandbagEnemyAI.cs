@@ -84,7 +84,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 
 	private float damage;
 
-	public StaticSandbagEnemyAI() : base()
+	public StaticSandbagEnemyAI()
 	{
 		this.damage = 0.5f;
 	}
@@ -152,8 +152,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 							// Pins local height to zero each frame while chasing so the body stays
 							// on its base level.
 							Vector3 localPosition = this.rigidbody.transform.localPosition;
-							int num = 0;
-							localPosition.y = (float) num;
+							localPosition.y = 0f;
 							this.rigidbody.transform.localPosition = localPosition;
 							this.localSpeed = this.tempspeed;
 							StaticSandbagEnemyAI.isZombieHitPlayer = false;
@@ -164,8 +163,8 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 							this.model.eulerAngles = new Vector3(0f, this.model.eulerAngles.y, 0f);
 							// Forward step in the model's facing; at localSpeed 5 and 60 frames
 							// per second that is about 0.083 units per frame.
-							Vector3 vector4 = this.model.TransformDirection(0f, 0f, this.localSpeed);
-							this.rigidbody.MovePosition(new Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z) + vector4 * Time.deltaTime);
+							Vector3 step = this.model.TransformDirection(0f, 0f, this.localSpeed);
+							this.rigidbody.MovePosition(this.rigidbody.position + step * Time.deltaTime);
 							this.model.animation.Play(this.runAnim.name);
 							// The flag makes sure only one ZombieRun call is queued at a time;
 							// Attack clears it again.
@@ -205,17 +204,17 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 			this.model.animation[this.attackAnim.name].layer = 1;
 			this.model.rotation = Quaternion.Slerp(this.model.rotation, Quaternion.LookRotation(this.player.position - this.model.position), Time.deltaTime * 9f);
 			this.model.eulerAngles = new Vector3(0f, this.model.eulerAngles.y, 0f);
-			Vector3 vector = this.model.TransformDirection(0f, 0f, this.localSpeed);
-			this.rigidbody.MovePosition(new Vector3(this.rigidbody.position.x, this.rigidbody.position.y, this.rigidbody.position.z) + vector * Time.deltaTime);
+			Vector3 step = this.model.TransformDirection(0f, 0f, this.localSpeed);
+			this.rigidbody.MovePosition(this.rigidbody.position + step * Time.deltaTime);
 			this.model.animation.Play(this.runAnim.name);
 			this.isZombieRun = false;
 			if (this.model.animation.IsPlaying(this.attackAnim.name))
 			{
-				Vector3 vector2 = this.player.position - this.transform.position;
-				RaycastHit raycastHit = default(RaycastHit);
+				Vector3 toPlayer = this.player.position - this.transform.position;
+				RaycastHit raycastHit;
                 // Casts from half a unit above the pivot toward the player; only a hit on a Player
                 // or MainCamera tag deals damage.
-                if (Physics.Raycast(this.transform.position + new Vector3(0f, 0.5f, 0f), vector2, out raycastHit))
+                if (Physics.Raycast(this.transform.position + new Vector3(0f, 0.5f, 0f), toPlayer, out raycastHit))
 				{
 					if (raycastHit.collider.tag == "Player" || raycastHit.collider.tag == "MainCamera")
 					{
@@ -224,10 +223,10 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 						PlayerProperties.playerHealth = PlayerProperties.playerHealth - 24f * Time.deltaTime;
 						StaticSandbagEnemyAI.isZombieHitPlayer = true;
 						StaticEnemyAI.isfire = true;
-						Vector3 vector3 = raycastHit.point - this.transform.position;
-						Vector3 vector5 = Vector3.Reflect(vector3, raycastHit.normal);
+						Vector3 toHit = raycastHit.point - this.transform.position;
+						Vector3 reflected = Vector3.Reflect(toHit, raycastHit.normal);
 						Debug.DrawLine(this.transform.position, raycastHit.point, Color.red);
-						Debug.DrawRay(raycastHit.point, vector5, Color.green);
+						Debug.DrawRay(raycastHit.point, reflected, Color.green);
 						// Limits the attack sound to at most one per second while hits continue.
 						if (!this.isZombieHit)
 						{
@@ -243,8 +242,7 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 	public virtual void ZombieHitPlayer()
 	{
 		// Range with int arguments excludes the upper bound, so this picks 0 or 1 evenly.
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		if (UnityEngine.Random.Range(0, 2) == 0)
 		{
 			this.audio.PlayOneShot(this.zombieAttack1, 2f);
 		}
@@ -271,11 +269,11 @@ public class StaticSandbagEnemyAI : StaticEnemyAI
 
 	public virtual void Spark()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.flame, this.flamePos.transform.position, this.flamePos.transform.rotation);
+		GameObject sparkFlame = (GameObject)UnityEngine.Object.Instantiate(this.flame, this.flamePos.transform.position, this.flamePos.transform.rotation);
 	
         // A lifetime this small removes the flame instance on the next frame, leaving only a brief
         // flash.
-        UnityEngine.Object.Destroy(gameObject, 7E-08f);
+        UnityEngine.Object.Destroy(sparkFlame, 7E-08f);
 		MonoBehaviour.print("Spark");
 		this.Invoke("Spark", 25f);
 	}
