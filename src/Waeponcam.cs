@@ -38,10 +38,6 @@ public class Waeponcam : MonoBehaviour
 
 	public GameObject RifleEnemy;
 
-	public Waeponcam() : base()
-	{
-	}
-
 	public virtual void Start()
 	{
 		// Screen size is read once at start; later resolution changes do not move the buttons.
@@ -56,7 +52,6 @@ public class Waeponcam : MonoBehaviour
 		this.gunEnemy.SetActive(false);
 		this.FlameThrougherEnemy.SetActive(false);
 		this.RifleEnemy.SetActive(false);
-		return;
 	}
 
 	public virtual void Update()
@@ -119,7 +114,6 @@ public class Waeponcam : MonoBehaviour
 			this.Gun.SetActive(true);
 			this.Ak.SetActive(false);
 		}
-		return;
 	}
 
 	public virtual void Main()

@@ -6,7 +6,7 @@ public class WeaponRotation : MonoBehaviour
 {
 	public float rotationSpeed;
 
-	public WeaponRotation() : base()
+	public WeaponRotation()
 	{
 		this.rotationSpeed = 5f;
 	}

@@ -6,7 +6,7 @@ public class WeaponRotation1 : MonoBehaviour
 {
 	public float rotationSpeed;
 
-	public WeaponRotation1() : base()
+	public WeaponRotation1()
 	{
 		this.rotationSpeed = 5f;
 	}

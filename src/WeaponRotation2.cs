@@ -6,7 +6,7 @@ public class WeaponRotation2 : MonoBehaviour
 {
 	public float rotationSpeed;
 
-	public WeaponRotation2() : base()
+	public WeaponRotation2()
 	{
 		this.rotationSpeed = 5f;
 	}

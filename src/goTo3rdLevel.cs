@@ -20,7 +20,7 @@ public class goTo3rdLevel : MonoBehaviour
 
 	private bool enemiesDied;
 
-	public goTo3rdLevel() : base()
+	public goTo3rdLevel()
 	{
 		this.addCheck = true;
 	}
@@ -72,7 +72,6 @@ public class goTo3rdLevel : MonoBehaviour
 				this.audio.PlayOneShot(this.buttonClick, 2f);
 			}
 		}
-		return;
 	}
 
 	public virtual void Main()

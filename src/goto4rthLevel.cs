@@ -20,7 +20,7 @@ public class goto4rthLevel : MonoBehaviour
 
 	private bool enemiesDied;
 
-	public goto4rthLevel() : base()
+	public goto4rthLevel()
 	{
 		this.addCheck = true;
 	}
@@ -72,7 +72,6 @@ public class goto4rthLevel : MonoBehaviour
 				this.audio.PlayOneShot(this.buttonClick, 2f);
 			}
 		}
-		return;
 	}
 
 	public virtual void Main()
