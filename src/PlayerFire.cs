@@ -925,32 +925,32 @@ public class PlayerFire : MonoBehaviour
                     				break;
                     				
                     			case "Metal":
-                    				GameObject a = (GameObject)Instantiate(metalEffect,hit.point,transform.rotation);
-                    				Destroy(a,1);
+                    				GameObject metalHit = (GameObject)Instantiate(metalEffect,hit.point,transform.rotation);
+                    				Destroy(metalHit,1);
                     				AudioSource.PlayClipAtPoint(metalSound , transform.position);
                     				break;
                     				
                     			case "TankBody":
-                    				GameObject b = (GameObject)Instantiate(metalEffect,hit.point,transform.rotation);
-                    				Destroy(b,1);
+                    				GameObject tankHit = (GameObject)Instantiate(metalEffect,hit.point,transform.rotation);
+                    				Destroy(tankHit,1);
                     				AudioSource.PlayClipAtPoint(metalSound , transform.position);
                     				break;
                     				
                     			case "Concrete":
-                    				GameObject c = (GameObject)Instantiate(concreteEffect,hit.point,transform.rotation);
-                    				Destroy(c,0.7f);
+                    				GameObject concreteHit = (GameObject)Instantiate(concreteEffect,hit.point,transform.rotation);
+                    				Destroy(concreteHit,0.7f);
                     				AudioSource.PlayClipAtPoint(concreteSound , transform.position);
                     				break;
                     				
                     			case "Building":
-                    				GameObject d = (GameObject)Instantiate(concreteEffect,hit.point,transform.rotation);
-                    				Destroy(d,0.7f);
+                    				GameObject buildingHit = (GameObject)Instantiate(concreteEffect,hit.point,transform.rotation);
+                    				Destroy(buildingHit,0.7f);
                     				AudioSource.PlayClipAtPoint(concreteSound , transform.position);
                     				break;
                     				
                     			case "Dirt":
-                    				GameObject e = (GameObject)Instantiate(dirtEffect,hit.point,transform.rotation);
-                    				Destroy(e,1);
+                    				GameObject dirtHit = (GameObject)Instantiate(dirtEffect,hit.point,transform.rotation);
+                    				Destroy(dirtHit,1);
                     				break;
                     				
                     			case "Health":
@@ -963,9 +963,9 @@ public class PlayerFire : MonoBehaviour
                     				
                     			case "Water":
                     				
-                    				GameObject f = (GameObject)Instantiate(waterEffect,hit.point,transform.rotation);
+                    				GameObject waterHit = (GameObject)Instantiate(waterEffect,hit.point,transform.rotation);
                     				AudioSource.PlayClipAtPoint(waterSound , transform.position);
-                    				Destroy(f,2);
+                    				Destroy(waterHit,2);
                     				break;
                     				
 		   				}
@@ -1011,8 +1011,8 @@ public class PlayerFire : MonoBehaviour
 			  public virtual void HitStaticEnemyRifle()
 			  {
 			  	damageGO.SetActive(false);
-			  	GameObject b = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
-			  	Destroy(b,0.5f);
+			  	GameObject bloodSplash = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
+			  	Destroy(bloodSplash,0.5f);
 				// enemyPower is one counter on the player, not on each enemy. Two hits in a row on
 				// any enemies of these kinds bring it to 0, and the enemy hit second dies. It is
 				// reset to 2 after each kill.
@@ -1026,8 +1026,7 @@ public class PlayerFire : MonoBehaviour
 					score +=10;
 							// Random.Range with int arguments excludes the upper bound, so this
 							// picks 0 or 1 with even odds between the two death animations.
-							int x = UnityEngine.Random.Range(0,2);
-							if(x==1)
+							if(UnityEngine.Random.Range(0,2)==1)
 							{
 								// Raising the animation layer lets the death clip override
 								// whatever clip the enemy was playing.
@@ -1065,16 +1064,15 @@ public class PlayerFire : MonoBehaviour
 			  
 			   public virtual void HitStaticEnemyGun()
 			  {
-			  	GameObject b = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
-			  	Destroy(b,0.5f);
+			  	GameObject bloodSplash = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
+			  	Destroy(bloodSplash,0.5f);
 				enemyPower--;
 				
 				if(enemyPower == 0)
 				{
 					hit.collider.enabled = false;
 					score +=10;
-							int x = UnityEngine.Random.Range(0,2);
-							if(x==1)
+							if(UnityEngine.Random.Range(0,2)==1)
 							{
 								hit.collider.gameObject.animation["MG_Die_on_back"].layer=3;
 								hit.collider.animation["MG_Die_on_back"].speed = 0.5f;
@@ -1112,8 +1110,8 @@ public class PlayerFire : MonoBehaviour
 			  {
 			  	
 			  	damageGO.SetActive(false);
-			  	GameObject b = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
-			  	Destroy(b,0.5f);
+			  	GameObject bloodSplash = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
+			  	Destroy(bloodSplash,0.5f);
 
 				
 				enemyPower--;
@@ -1142,8 +1140,8 @@ public class PlayerFire : MonoBehaviour
 			  public virtual void HitSniperEnemy()
 			  {
 			  	
-			  	GameObject b = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
-			  	Destroy(b,0.5f);
+			  	GameObject bloodSplash = (GameObject)Instantiate(bloodEffect,hit.point,transform.rotation);
+			  	Destroy(bloodSplash,0.5f);
 				enemyPower--;
 				
 				if(enemyPower == 0)
@@ -1156,7 +1154,7 @@ public class PlayerFire : MonoBehaviour
 					Destroy(hit.collider.gameObject);
 					// The ragdoll is spawned at the hit point with the enemy's rotation, taking
 					// the place of the destroyed enemy.
-					GameObject c = (GameObject)Instantiate(enemyRegdollPrefab,hit.point,hit.collider.gameObject.transform.rotation);
+					Instantiate(enemyRegdollPrefab,hit.point,hit.collider.gameObject.transform.rotation);
 					damageGO.SetActive(false);
 					enemyPower = 2 ;
 				}
@@ -1170,8 +1168,8 @@ public class PlayerFire : MonoBehaviour
 			  
 			  public virtual void BuildingFire()
 			  {
-			  	GameObject buildingSmoke = (GameObject)Instantiate(prefabBuildingSmoke,hit.collider.transform.position,hit.collider.transform.rotation);
-			  	GameObject buildingFire = (GameObject)Instantiate(prefabBuildingFire,hit.collider.transform.position,hit.collider.transform.rotation);
+			  	Instantiate(prefabBuildingSmoke,hit.collider.transform.position,hit.collider.transform.rotation);
+			  	Instantiate(prefabBuildingFire,hit.collider.transform.position,hit.collider.transform.rotation);
 			  }
 			  
 			  
