@@ -28,7 +28,7 @@ public class PlayerFire : MonoBehaviour
     public GameObject prefebRLPartical;
     public GameObject gunFireFlamePos;
     public GameObject gunFireFlame;
-    private GameObject prefebRL;
+    private GameObject firedRocket;
     public GameObject prefabExplosion;
  	
  
@@ -766,10 +766,10 @@ public class PlayerFire : MonoBehaviour
 		   		rocket.rigidbody.isKinematic=false;
 	       		counterRL--;
 	       		prefebRLPartical.gameObject.SetActive(true);
-	       		prefebRL = (GameObject)Instantiate(rlRocket,rlRocket.transform.position,rlRocket.transform.rotation);
+	       		firedRocket = (GameObject)Instantiate(rlRocket,rlRocket.transform.position,rlRocket.transform.rotation);
 		       	// The force is given in local space and turned into world space, so the rocket
 		       	// flies along the player's facing.
-		       	prefebRL.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75, 75, 5000)));
+		       	firedRocket.rigidbody.AddForce(transform.TransformDirection(new Vector3(-75, 75, 5000)));
 		       	
 		       	float lastY = transform.position.y +0.035f; 
 				Vector3 pos = character.transform.position; 
